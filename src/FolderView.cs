@@ -40,7 +40,7 @@ namespace com.mivenia.xfilesort
             _lstExcluded.DataSource = ExcludedFolders.OrderBy(f => f).ToList();
         }
 
-        private static void Move(ListBox from, List<string> source, List<string> target)
+        private static void MoveSelected(ListBox from, List<string> source, List<string> target)
         {
             foreach (string folder in from.SelectedItems.Cast<string>().ToList())
             {
@@ -51,13 +51,13 @@ namespace com.mivenia.xfilesort
 
         private void BtnExcludeClick(object sender, EventArgs e)
         {
-            Move(_lstIncluded, IncludedFolders, ExcludedFolders);
+            MoveSelected(_lstIncluded, IncludedFolders, ExcludedFolders);
             UpdateLists();
         }
 
         private void BtnIncludeClick(object sender, EventArgs e)
         {
-            Move(_lstExcluded, ExcludedFolders, IncludedFolders);
+            MoveSelected(_lstExcluded, ExcludedFolders, IncludedFolders);
             UpdateLists();
         }
 

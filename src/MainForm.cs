@@ -2755,10 +2755,10 @@ namespace com.mivenia.xfilesort {
                 //aktuelle leicht gekürzten Dateiinfos bereitstellen
                 string sourceFileName = Path.GetFileName(completeSource);
                 // Assumes completeSource lies under rootPath and that rootPath has no trailing
-                // backslash. The +1 skips the separator; a root ending in "\" would cut off the
+                // separator. The +1 skips the separator; a root ending in one would cut off the
                 // first character of the relative part.
                 string pathVariablePart = completeSource.Substring(rootPath.Length + 1);
-                string[] shadowFolders = pathVariablePart.Split('\\');
+                string[] shadowFolders = pathVariablePart.Split(Path.DirectorySeparatorChar);
 
                 //rekursiv alle subverzeichnisse anlegen
                 string completeTarget = destinationPath;
