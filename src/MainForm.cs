@@ -3210,6 +3210,10 @@ namespace com.mivenia.xfilesort {
                 return;
             _allFileInfos.Add(fiNew);
 
+            int listIndex = _lstFilesFound.Items.IndexOf(fiOld.CompletePath);
+            if (listIndex >= 0)
+                _lstFilesFound.Items[listIndex] = fiNew.CompletePath;
+
             _lstDuplicatedImages.Clear();
             _lstDuplicatedRaws.Clear();
             _lstDuplicatedOtherfiles.Clear();

@@ -118,9 +118,11 @@ namespace com.mivenia.framework.common.ui.XMessageBox {
         private sealed class MessageForm : Form {
             private readonly CheckBox _chkDoNotShowAgain = new CheckBox();
             private readonly string _topic;
+            private readonly bool _suppressible;
 
             internal MessageForm(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, bool suppressible, string topic) {
                 _topic = topic;
+                _suppressible = suppressible;
                 Text = caption;
                 FormBorderStyle = FormBorderStyle.FixedDialog;
                 MaximizeBox = MinimizeBox = false;
@@ -158,7 +160,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox {
                 };
             }
 
-            internal bool DoNotShowAgain => _chkDoNotShowAgain.Visible && _chkDoNotShowAgain.Checked;
+            internal bool DoNotShowAgain => _suppressible && _chkDoNotShowAgain.Checked;
 
             private static Icon IconOf(MessageBoxIcon icon) {
                 switch (icon) {

@@ -8,6 +8,9 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using com.mivenia.framework.common.logging;
+using com.mivenia.framework.common.ui;
+using com.mivenia.framework.common.ui.XMessageBox;
 using com.mivenia.xfilesort;
 using Xunit;
 
@@ -29,19 +32,50 @@ namespace Program.Tests {
 
         public static string DataFile(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
 
+        /// <summary>
+        /// Runs body on the one UI thread of all tests: Mono's Windows Forms posts the workers'
+        /// completion to the thread that first used it.
+        /// </summary>
         public static void Run(Action<Ui> body) {
             Exception failure = null;
-            var thread = new Thread(() => {
+            var done = new ManualResetEventSlim();
+            Tests.Add(() => {
                 try {
+                    ResetSettings();
                     using (var ui = new Ui()) body(ui);
                 } catch (Exception e) {
                     failure = e;
+                } finally {
+                    done.Set();
                 }
             });
+            done.Wait();
+            if (failure != null) throw new Exception(failure.Message, failure);
+        }
+
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> Tests = StartUiThread();
+
+        private static System.Collections.Concurrent.BlockingCollection<Action> StartUiThread() {
+            var tests = new System.Collections.Concurrent.BlockingCollection<Action>();
+            var thread = new Thread(() => {
+                foreach (Action test in tests.GetConsumingEnumerable()) test();
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
-            if (failure != null) throw new Exception(failure.Message, failure);
+            return tests;
+        }
+
+        /// <summary>Every option off, the defaults of the settings elsewhere.</summary>
+        private static void ResetSettings() {
+            foreach (PropertyInfo property in typeof(MainForm).GetProperties(BindingFlags.Public | BindingFlags.Static).Where(p => p.PropertyType == typeof(bool))) {
+                property.SetValue(null, false);
+            }
+            MainForm.PropertiesSearchPattern = "*.*";
+            MainForm.PropertiesDiagnoseLevel = "Aus";
+            MainForm.PropertiesExcludedPaths = "";
+            MainForm.PropertiesLiveViewSeconds = 4;
+            MainForm.PropertiesSmallImageWidth = 800;
+            MainForm.PropertiesSmallImageHeight = 800;
         }
 
         private Ui() {
@@ -69,8 +103,15 @@ namespace Program.Tests {
             }
         }
 
+        private readonly Stopwatch _age = Stopwatch.StartNew();
+
         private void AnswerOpenForms() {
+            _handled.RemoveWhere(f => !f.Visible);
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) {
+                if (_age.Elapsed.TotalSeconds > 90 && form.Modal) {
+                    Messages.Add("Unanswered: " + form.Text);
+                    form.DialogResult = DialogResult.Cancel;
+                }
                 if (!form.Visible || _handled.Contains(form) || form is MainForm) continue;
                 bool isBox = form.GetType().Name == "MessageForm";
                 Action<Form> act = _rules.Where(r => form.Text == r.Key).Select(r => r.Value).FirstOrDefault();
@@ -85,6 +126,12 @@ namespace Program.Tests {
 
         /// <summary>Starts the main window as Program.Main does and waits until it is shown.</summary>
         public MainForm Start(string source = "", string dest = "") {
+            // One program has one main window: the windows of earlier starts stop listening.
+            foreach (Type type in new[] { typeof(GridFormatter), typeof(XMessageBox), typeof(LogManager) }) {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType))) {
+                    field.SetValue(null, null);
+                }
+            }
             Form = new MainForm(source, dest);
             bool shown = false;
             Form.Shown += (s, e) => shown = true;
@@ -154,6 +201,32 @@ namespace Program.Tests {
             string path = Path.Combine(folder, name);
             using (var bitmap = new Bitmap(width, height)) bitmap.Save(path, name.EndsWith(".png") ? ImageFormat.Png : ImageFormat.Jpeg);
             return path;
+        }
+
+        /// <summary>
+        /// A source folder: one picture in two subfolders, a small PNG, a 3 s video, text files
+        /// (one with '#', one with a long name) and a folder "excluded" with a text file.
+        /// </summary>
+        public static string Sample() {
+            string root = NewFolder();
+            Directory.CreateDirectory(Path.Combine(root, "a"));
+            Directory.CreateDirectory(Path.Combine(root, "b"));
+            File.Copy(DataFile("photo.jpg"), Path.Combine(root, "a", "photo.jpg"));
+            File.Copy(DataFile("photo.jpg"), Path.Combine(root, "b", "photo.jpg"));
+            File.Copy(DataFile("clip.mov"), Path.Combine(root, "clip.mov"));
+            Picture(root, "small.png", 100, 50);
+            Text(root, "notes.txt");
+            Text(root, "bad#name.txt");
+            Text(root, new string('l', 61) + ".txt");
+            Text(Path.Combine(root, "excluded"), "hidden.txt");
+            return root;
+        }
+
+        /// <summary>Starts the main window with source and backup folder and scans the source.</summary>
+        public void StartAndScan(string source, string dest) {
+            Answer("Dateien analysieren", DialogResult.Yes);
+            Start(source, dest);
+            WaitForWorkers();
         }
 
         public static string Text(string folder, string name, string content = "text") {
