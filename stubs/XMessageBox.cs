@@ -135,7 +135,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox {
                 var layout = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, Padding = new Padding(10) };
                 var picture = new PictureBox { Image = IconOf(icon)?.ToBitmap(), SizeMode = PictureBoxSizeMode.AutoSize };
                 var label = new Label { Text = text, AutoSize = true, MaximumSize = new Size(600, 0), Margin = new Padding(10, 5, 10, 10) };
-                var buttonPanel = new FlowLayoutPanel { AutoSize = true, Anchor = AnchorStyles.Right };
+                var buttonPanel = new FlowLayoutPanel { AutoSize = true, Anchor = AnchorStyles.Right, WrapContents = false };
                 _chkDoNotShowAgain.Text = "Diese Meldung nicht mehr anzeigen";
                 _chkDoNotShowAgain.AutoSize = true;
                 _chkDoNotShowAgain.Visible = suppressible;

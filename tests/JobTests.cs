@@ -160,6 +160,7 @@ namespace Program.Tests {
 
                 Assert.Equal(excluded, MainForm.PropertiesExcludedPaths);
                 Assert.Equal("*.txt", MainForm.PropertiesSearchPattern);
+                Assert.Equal("Aus", MainForm.PropertiesDiagnoseLevel);
                 Assert.True(MainForm.PropertiesSmallImagesBackup);
                 Assert.Equal(new[] { "bad#name.txt", "notes.txt", new string('l', 61) + ".txt" }.OrderBy(n => n), ui.GridNames.OrderBy(n => n));
             });
