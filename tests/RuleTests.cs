@@ -231,6 +231,28 @@ namespace Program.Tests {
         }
 
         [Fact]
+        public void DiagnoseDialogShowsTheLogsAndKeepsWhatIsSent() {
+            Ui.Run(ui => {
+                LogManager.GetLogger(typeof(RuleTests)).Error("Diagnose entry");
+                string shown = null;
+                ui.On("Diagnosedaten", f => {
+                    shown = Ui.AllControls(f).OfType<TextBox>().Single().Text;
+                    Ui.Invoke(f, "BtnSendClick", f, EventArgs.Empty);
+                    Ui.Click(f, DialogResult.Cancel);
+                });
+                ui.On("Einstellungen", f => {
+                    Ui.Invoke(f, "_llSupport_LinkClicked", f, null);
+                    Ui.Invoke(f, "BtnCancelClick", f, EventArgs.Empty);
+                });
+                ui.Start();
+                ui.Click("BtnSettingsClick");
+                Assert.Contains("Diagnose entry", shown);
+                string sent = ui.Messages.Last().Split('\n').Last().Trim();
+                Assert.Equal(shown, File.ReadAllText(sent));
+            });
+        }
+
+        [Fact]
         public void FolderViewMovesAFolderFromOneListToTheOther() {
             Ui.Run(ui => {
                 using (var view = new FolderView(new List<string> { "/x", "/y" }, new List<string> { "/z" })) {
