@@ -3202,7 +3202,7 @@ namespace com.mivenia.xfilesort {
 
         /// <summary>
         /// Does nothing if fiOld is not in the list. It rebuilds all categories and duplicate keys
-        /// from scratch, and the grid keeps its current rows and order, with the renamed entry
+        /// from scratch, and the grid and the path list keep their rows and order, with the renamed entry
         /// swapped in.
         /// </summary>
         private void UpdateItem(FileInformation fiOld, FileInformation fiNew) {
