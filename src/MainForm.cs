@@ -3163,7 +3163,7 @@ namespace com.mivenia.xfilesort {
                         continue;
                     var info = r.DataBoundItem as GridTOFileInformation;
                     if (info != null && info.FilePath == fiPath) {
-                        _grid.Rows.RemoveAt(r.Index);
+                        ((IBindingList) _grid.DataSource).Remove(r.DataBoundItem);
                         break;
                     }
                 }
@@ -3190,7 +3190,7 @@ namespace com.mivenia.xfilesort {
                     continue;
                 var info = r.DataBoundItem as GridTOFileInformation;
                 if (info != null && info.FilePath == fi.CompletePath) {
-                    _grid.Rows.RemoveAt(r.Index);
+                    ((IBindingList) _grid.DataSource).Remove(r.DataBoundItem);
                     break;
                 }
             }

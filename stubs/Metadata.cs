@@ -10,6 +10,7 @@ using System.Linq;
 using System.Text;
 using MetadataExtractor;
 using MetadataExtractor.Formats.Exif;
+using MetadataExtractor.Formats.FileType;
 using MetadataExtractor.Formats.QuickTime;
 using Directory = MetadataExtractor.Directory;
 
@@ -153,7 +154,7 @@ namespace com.mivenia.metadata {
 
         /// <summary>
         /// Setting the name reads the file. A picture whose content is no picture throws
-        /// OutOfMemoryException, as System.Drawing does.
+        /// OutOfMemoryException, as System.Drawing does; so does a video whose content is a picture.
         /// </summary>
         public string Filename {
             get { return _filename; }
@@ -165,7 +166,7 @@ namespace com.mivenia.metadata {
                 if (type == "Bild") {
                     ReadPicture(value);
                 } else if (type == "Raw" || type == "Video") {
-                    ReadWithMetadataExtractor(value);
+                    ReadWithMetadataExtractor(value, type == "Video");
                 }
             }
         }
@@ -189,13 +190,18 @@ namespace com.mivenia.metadata {
             }
         }
 
-        private void ReadWithMetadataExtractor(string path) {
+        private void ReadWithMetadataExtractor(string path, bool isVideo) {
             IReadOnlyList<Directory> directories;
             try {
                 directories = ImageMetadataReader.ReadMetadata(path);
             } catch (Exception) {
                 // A file that its reader cannot read has no metadata and is still listed.
                 return;
+            }
+
+            string mimeType = directories.OfType<FileTypeDirectory>().FirstOrDefault()?.GetString(FileTypeDirectory.TagDetectedFileMimeType);
+            if (isVideo && mimeType != null && mimeType.StartsWith("image/", StringComparison.Ordinal)) {
+                throw new OutOfMemoryException("Die Datei " + path + " enthält ein Bild.");
             }
 
             var exif = directories.OfType<ExifSubIfdDirectory>().FirstOrDefault();

@@ -182,13 +182,20 @@ namespace Program.Tests {
                 Assert.Contains(Path.Combine(source, "renamed.txt"), ui.PathList);
 
                 ui.Grid.ClearSelection();
+                RightClickRow(ui, ui.GridNames.IndexOf("clip.mov"));
+                ui.Click("ctxMenuDeleteFileClick");
+                Assert.False(File.Exists(Path.Combine(source, "clip.mov")));
+
+                ui.Grid.ClearSelection();
                 foreach (string name in new[] { "renamed.txt", "bad#name.txt", "small.png" }) ui.Grid.Rows[ui.GridNames.IndexOf(name)].Selected = true;
                 RightClickRow(ui, ui.GridNames.IndexOf("small.png"));
                 ui.Answer("Löschen markierter Zeilen", DialogResult.Yes);
                 ui.Click("ctxMenuDeleteFileClick");
                 Assert.False(File.Exists(Path.Combine(source, "renamed.txt")) || File.Exists(Path.Combine(source, "small.png")));
-                Assert.Equal(5, ui.Grid.Rows.Count);
-                Assert.Equal(5, ui.PathList.Count);
+                var left = new[] { "hidden.txt", new string('l', 61) + ".txt", "photo.jpg", "photo.jpg" };
+                Assert.Equal(left, ui.GridNames.OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal(left, ui.PathList.Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                Assert.Equal(left, Directory.GetFiles(source, "*", SearchOption.AllDirectories).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
             });
         }
 
@@ -295,8 +302,7 @@ namespace Program.Tests {
                 ui.StartAndScan(source, "");
                 Assert.True(File.Exists(Path.Combine(source, "clip.jpg.mov")));
                 Assert.True(File.Exists(Path.Combine(source, "clip.mov.jpg")));
-                Assert.Contains("clip.jpg.mov", ui.GridNames);
-                Assert.Contains("clip.mov.jpg", ui.GridNames);
+                Assert.Equal(new[] { "clip.jpg.mov", "clip.mov.jpg" }, ui.GridNames.OrderBy(n => n));
             });
         }
 

@@ -70,6 +70,18 @@ namespace Program.Tests {
         }
 
         [Fact]
+        public void PictureWithVideoNameIsRenamedByAutoCorrection() {
+            Ui.Run(ui => {
+                string source = Ui.NewFolder();
+                File.Copy(Ui.DataFile("photo.jpg"), Path.Combine(source, "pic.mov"));
+                MainForm.PropertiesAutoRenameLiveViewExtensions = true;
+                ui.StartAndScan(source, "");
+                Assert.Equal(new[] { "pic.mov.jpg" }, ui.GridNames);
+                Assert.Equal(new[] { Path.Combine(source, "pic.mov.jpg") }, Directory.GetFiles(source));
+            });
+        }
+
+        [Fact]
         public void LogWritesOnlyFromItsLevelAndCountsEntries() {
             ILog log = LogManager.GetLogger(typeof(RuleTests));
             var counts = new List<int[]>();
