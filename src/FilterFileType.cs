@@ -35,9 +35,8 @@ namespace com.mivenia.xfilesort
                 return _isClearFilter;
             }
 
-            // Setting this to true unchecks the date, duplicate, invalid-name and long-name
-            // options. The file type boxes, the regular expression and the no-Exif option are left
-            // as they are.
+            // Setting this to true unchecks the date, duplicate, invalid-name, long-name, no-Exif
+            // and regular expression options. The file type boxes are left as they are.
             private set
             {
                 _isClearFilter = value;
@@ -47,6 +46,8 @@ namespace com.mivenia.xfilesort
                     ShowDuplicatesOnly = false;
                     ShowWrongChars = false;
                     ShowLongFileNames = false;
+                    ShowNoExifOnly = false;
+                    _chkRegExp.Checked = false;
                 }
             }
         }
@@ -301,8 +302,8 @@ namespace com.mivenia.xfilesort
                 if (_chkVideo.Enabled && !_chkVideo.Checked)
                     return false;
 
-                // Regular expression
-                if (!_chkRegExp.Checked)
+                // Regular expression, no-Exif, invalid or long names
+                if (_chkRegExp.Checked || _chkOnlyNoExif.Checked || _chkWrongChars.Checked || _chkLongNames.Checked)
                     return false;
 
                 // No date filtering?
@@ -335,6 +336,7 @@ namespace com.mivenia.xfilesort
         /// </summary>
         public static void ClearFilter()
         {
+            _instance?.Dispose();
             _instance = null;
         }
 
@@ -430,8 +432,7 @@ namespace com.mivenia.xfilesort
 		private static void UpdateDates()
         {
             // The minimum starts at the current time, so only files changed earlier can lower it.
-            // With an empty list, from becomes today and to becomes the last second of
-            // DateTime.MinValue's day.
+            // With an empty list, from and to both fall on today.
             var minDate = DateTime.Now;
             var maxDate = DateTime.MinValue;
 
@@ -443,6 +444,8 @@ namespace com.mivenia.xfilesort
                 if (item.LastChanged > maxDate)
                     maxDate = item.LastChanged;
             }
+            if (maxDate < minDate)
+                maxDate = minDate;
 
             // Setting From raises _dateFrom_ValueChanged, which copies it into To. To must
             // therefore be set after From, or the maximum would be overwritten.

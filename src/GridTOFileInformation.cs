@@ -19,11 +19,7 @@ namespace com.mivenia.xfilesort
 
         public String FileName { get { return Info.FileName; } }
         public String FileType { get { return Info.FileExtension; } }
-        /// <summary>
-        /// The cast truncates sizes above int.MaxValue (about 2 GB) unless the build checks
-        /// overflow.
-        /// </summary>
-        public int SizeBytes { get { return (int)Info.SizeBytes; } }
+        public long SizeBytes { get { return Info.SizeBytes; } }
         public DateTime LastChanged { get { return Info.LastChanged; } }
         public int? Width { get { return Info.Width; } }
         public int? Height { get { return Info.Height; } }

@@ -910,8 +910,8 @@ namespace com.mivenia.xfilesort {
         }
 
         /// <summary>
-        /// An empty or missing source or destination folder is stored as an empty string, which
-        /// replaces the saved setting.
+        /// A source or destination folder that is given but missing is stored as an empty string;
+        /// one that is not given keeps the saved setting.
         /// </summary>
         public MainForm(string source, string dest){
             using (LogManager.GetTracer(Logger)) {
@@ -922,7 +922,7 @@ namespace com.mivenia.xfilesort {
 
                 if (!String.IsNullOrEmpty(source) && Directory.Exists(source)){
                     PropertiesRootPath = source;
-                }else{
+                }else if (!String.IsNullOrEmpty(source)){
                     PropertiesRootPath = String.Empty;
                 }
 
@@ -930,7 +930,7 @@ namespace com.mivenia.xfilesort {
 
                 if (!String.IsNullOrEmpty(dest) && Directory.Exists(dest)){
                     PropertiesBackupPath = dest;
-                }else{
+                }else if (!String.IsNullOrEmpty(dest)){
                     PropertiesBackupPath = String.Empty;
                 }
 
@@ -2020,12 +2020,9 @@ namespace com.mivenia.xfilesort {
         }
 
 
-        /// <summary>
-        /// EnableRefreshDirectory is called from the worker thread and changes button state there.
-        /// </summary>
         private void WorkerThreadManageFilesWork(object sender, DoWorkEventArgs e) {
             ManageFileThread();
-            EnableRefreshDirectory();
+            Invoke(new UpdateUiDelegate(EnableRefreshDirectory));
         }
 
         private void workerThreadFindWork(object sender, DoWorkEventArgs e) {
@@ -2158,6 +2155,7 @@ namespace com.mivenia.xfilesort {
                         || PropertiesLongFileNamesRemove && PropertiesLongFileNamesBackup
                         || PropertiesNoExifDateRemove && PropertiesNoExifDateBackup
                         || PropertiesOtherFilesRemove && PropertiesOtherFilesBackup
+                        || PropertiesDuplicateOtherFilesRemove && PropertiesDuplicateOtherFilesBackup
                         )
                         return true;
                 }
@@ -2179,8 +2177,9 @@ namespace com.mivenia.xfilesort {
                        && !PropertiesWrongCharFilesRemove
                        && !PropertiesLongFileNamesRemove
                        && !PropertiesNoExifDateRemove
+                       && !PropertiesDuplicateOtherFilesRemove
                        && (PropertiesDuplicateImagesBackup || PropertiesDuplicateVideosBackup ||
-                           PropertiesLiveViewVideosBackup || PropertiesSmallImagesBackup || PropertiesWrongCharFilesBackup || PropertiesLongFileNamesBackup || PropertiesNoExifDateBackup || PropertiesOtherFilesBackup);
+                           PropertiesLiveViewVideosBackup || PropertiesSmallImagesBackup || PropertiesWrongCharFilesBackup || PropertiesLongFileNamesBackup || PropertiesNoExifDateBackup || PropertiesOtherFilesBackup || PropertiesDuplicateOtherFilesBackup);
             }
         }
 
@@ -2198,6 +2197,7 @@ namespace com.mivenia.xfilesort {
                     || PropertiesLongFileNamesRemove && !PropertiesLongFileNamesBackup
                     || PropertiesNoExifDateRemove && !PropertiesNoExifDateBackup
                     || PropertiesOtherFilesRemove && !PropertiesOtherFilesBackup
+                    || PropertiesDuplicateOtherFilesRemove && !PropertiesDuplicateOtherFilesBackup
                 )
                     return true;
                 return false;
@@ -2214,7 +2214,8 @@ namespace com.mivenia.xfilesort {
                  || PropertiesWrongCharFilesRemove 
                  || PropertiesLongFileNamesRemove 
                  || PropertiesNoExifDateRemove
-                 || PropertiesOtherFilesRemove;
+                 || PropertiesOtherFilesRemove
+                 || PropertiesDuplicateOtherFilesRemove;
                        
             }
         }
@@ -2234,7 +2235,8 @@ namespace com.mivenia.xfilesort {
                        && !PropertiesNoExifDateRemove
                        && !PropertiesOtherFilesRemove
                        && !PropertiesDuplicateOtherFilesRemove
-                       && !PropertiesDuplicateImagesBackup && !PropertiesDuplicateVideosBackup && !PropertiesLiveViewVideosBackup && !PropertiesSmallImagesBackup && !PropertiesWrongCharFilesBackup && !PropertiesLongFileNamesBackup && !PropertiesNoExifDateBackup && !PropertiesOtherFilesBackup;
+                       && !PropertiesDuplicateImagesBackup && !PropertiesDuplicateVideosBackup && !PropertiesLiveViewVideosBackup && !PropertiesSmallImagesBackup && !PropertiesWrongCharFilesBackup && !PropertiesLongFileNamesBackup && !PropertiesNoExifDateBackup && !PropertiesOtherFilesBackup
+                       && !PropertiesDuplicateOtherFilesBackup;
             }
         }
 
@@ -2558,6 +2560,8 @@ namespace com.mivenia.xfilesort {
                                     Logger.Info("Anwender wählte ignorieren...");
                                 }
                             }
+                        }else {
+                            Logger.Error("Problem beim Zugriff auf eine Datei" + Environment.NewLine + "Datei: " + f + Environment.NewLine + "Fehlermeldung: " + ex.Message);
                         }
                     }
                 }
@@ -2754,10 +2758,9 @@ namespace com.mivenia.xfilesort {
             using (LogManager.GetTracer(Logger)) {
                 //aktuelle leicht gekürzten Dateiinfos bereitstellen
                 string sourceFileName = Path.GetFileName(completeSource);
-                // Assumes completeSource lies under rootPath and that rootPath has no trailing
-                // separator. The +1 skips the separator; a root ending in one would cut off the
-                // first character of the relative part.
-                string pathVariablePart = completeSource.Substring(rootPath.Length + 1);
+                // Assumes completeSource lies under rootPath. The +1 skips the separator after the
+                // root, which is taken without a trailing one.
+                string pathVariablePart = completeSource.Substring(rootPath.TrimEnd(Path.DirectorySeparatorChar).Length + 1);
                 string[] shadowFolders = pathVariablePart.Split(Path.DirectorySeparatorChar);
 
                 //rekursiv alle subverzeichnisse anlegen
@@ -2880,8 +2883,7 @@ namespace com.mivenia.xfilesort {
 
                 // In the backup pass a category counts only if its backup flag is set. If its
                 // remove flag is set too, the file is moved; otherwise it is copied. A move in any
-                // category wins over a copy, because needBackup is only checked in the first
-                // branch below.
+                // category wins over a copy.
                 if (doBackup) {
                     string targetFi = String.Empty;
                     try {
@@ -2953,10 +2955,8 @@ namespace com.mivenia.xfilesort {
                                 }
                             }
                         }
-                        // needBackup is checked before isMoved. A file with a copy in one category
-                        // and a move in another is only copied, and the delete pass below still
-                        // removes it if a remove flag matches.
-                        if (needBackup) {
+                        // A file with a copy in one category and a move in another is moved.
+                        if (needBackup && !isMoved) {
                             targetFi = CreateShaddowFolder(_txtRootFolder.Text, destinationPath, fi.CompletePath);
                             // File.Copy does not overwrite, so a target that already exists in the
                             // subfolder throws, and the error is shown for that file only.
@@ -3036,8 +3036,7 @@ namespace com.mivenia.xfilesort {
                                 }
                             }
                         }
-                        if (needRemove) {
-                            RemoveFile(fi);
+                        if (needRemove && RemoveFile(fi)) {
                             _filesDeleted ++;
                         }
                     }catch (Exception ex) {
@@ -3084,21 +3083,23 @@ namespace com.mivenia.xfilesort {
 
         /// <summary>
         /// Clears read-only, deletes and drops the entry from every list. Errors are shown and
-        /// logged, not thrown.
+        /// logged, not thrown; the result tells whether the file was deleted.
         /// </summary>
-        private void RemoveFile(FileInformation fi) {
+        private bool RemoveFile(FileInformation fi) {
             using (LogManager.Tracer t = LogManager.GetTracer(Logger)) {
                 try {
                     File.SetAttributes(fi.CompletePath, FileAttributes.Normal);
                     File.Delete(fi.CompletePath);
                     RemoveItem(fi);
                     Logger.Info("Datei gelöscht: " + fi.CompletePath);
+                    return true;
                 }catch (Exception ex) {
                     string msg = "Problem beim Löschen einer Datei" + Environment.NewLine +
                                  "Datei: " + fi.CompletePath        + Environment.NewLine +
                                  "Fehler: " + ex.Message;
                     XMessageBox.Show(msg, "Datei Löschen", true);
                     Logger.Error(msg);
+                    return false;
                 }
             }
         }
@@ -3172,10 +3173,13 @@ namespace com.mivenia.xfilesort {
             }
         }
 
-        /// <summary>
-        /// Must run on the UI thread; unlike the overload that takes a path, it does not marshal.
-        /// </summary>
         private void RemoveItem(FileInformation fi) {
+            if (_grid.InvokeRequired) {
+                IAsyncResult iAsyncResult = _grid.BeginInvoke(new Action<FileInformation>(RemoveItem), fi);
+                _grid.EndInvoke(iAsyncResult);
+                return;
+            }
+
             _lstDuplicatedVideos.Remove(fi);
             _lstDuplicatedImages.Remove(fi);
             _lstDuplicatedRaws.Remove(fi);
@@ -3560,12 +3564,12 @@ namespace com.mivenia.xfilesort {
                                                                                     out isDateTimeFilterSet, out startDate, out endDate,
                                                                                     out isDuplicateFilterSet, out isFilterWithNoExifDate, out regExFilter);
 
+                //wenn Filter gesetzt wurde aber nicht gepasst hat: Mache nichts
+                if (isFilterSet && lstFilter.Count == 0) return;
+
                 _btnFilter.Image = isFilterSet ? Resources.FilterAktiv : Resources.Filter;
                 _lblSortedElementsLabel.Visible = isFilterSet;
                 _lblSortedElementsCount.Visible = isFilterSet;
-
-                //wenn Filter gesetzt wurde aber nicht gepasst hat: Mache nichts
-                if (isFilterSet && lstFilter.Count == 0) return;
 
                 var lstBoundItems = new List<GridTOFileInformation>();
 
@@ -3896,7 +3900,7 @@ namespace com.mivenia.xfilesort {
 
         private void fileSystemWatcherRenamed(object sender, RenamedEventArgs e) {
             using (LogManager.GetTracer(Logger)) {
-                HandleExternalFileDeletion(sender, e.FullPath);
+                HandleExternalFileDeletion(sender, e.OldFullPath);
             }
         }
 
@@ -3981,8 +3985,9 @@ namespace com.mivenia.xfilesort {
 
         private void BtnEditMessagesClick(object sender, EventArgs e) {
             using (LogManager.Tracer t = LogManager.GetTracer(Logger)) {
-                var dlgXMessageboxManager = new XMessageBoxManager();
-                dlgXMessageboxManager.ShowDialog();
+                using (var dlgXMessageboxManager = new XMessageBoxManager()) {
+                    dlgXMessageboxManager.ShowDialog();
+                }
             }
         }
 

@@ -54,11 +54,12 @@ namespace com.mivenia.xfilesort
 
         public static bool EditSettings(MainForm parent)
         {
-            var dialog = new SettingsView(parent);
+            using (var dialog = new SettingsView(parent))
+            {
+                dialog.ShowDialog(parent);
 
-            dialog.ShowDialog(parent);
-
-            return dialog.PatternChanged;
+                return dialog.PatternChanged;
+            }
         }
 
         /// <summary>
@@ -293,9 +294,12 @@ namespace com.mivenia.xfilesort
             // notice and saving continues. The else branch handles a duplicate category sorted out
             // without backup. There, Yes returns to the dialog so the user can change the
             // settings, while No or Cancel goes on with the save.
-            if ((_chkDuplicateImagesRemove.Checked && _chkDuplicateImagesBackup.Checked) ||
+            if (((_chkDuplicateImagesRemove.Checked && _chkDuplicateImagesBackup.Checked) ||
                 (_chkDuplicateVideosRemove.Checked && _chkDuplicateVideosBackup.Checked) ||
-                (_chkDuplicateOthersRemove.Checked && _chkDuplicateOthersBackup.Checked))
+                (_chkDuplicateOthersRemove.Checked && _chkDuplicateOthersBackup.Checked)) &&
+                (!_chkDuplicateImagesRemove.Checked || _chkDuplicateImagesBackup.Checked) &&
+                (!_chkDuplicateVideosRemove.Checked || _chkDuplicateVideosBackup.Checked) &&
+                (!_chkDuplicateOthersRemove.Checked || _chkDuplicateOthersBackup.Checked))
             {
                 XMessageBox.Show("Sie haben die Aussortierung von Duplikaten aktiviert." + Environment.NewLine + Environment.NewLine +
                                  "Bitte beachten Sie, dass es sich bei den erkannten Duplikaten nur sehr wahrscheinlich" + Environment.NewLine +
@@ -328,7 +332,10 @@ namespace com.mivenia.xfilesort
                 _chkLiveViewBackup.Checked ||
                 _chkSmallImagesBackup.Checked ||
                 _chkOtherFilesBackup.Checked ||
-                _chkDuplicateOthersBackup.Checked) 
+                _chkDuplicateOthersBackup.Checked ||
+                _chkWrongCharFilesBackup.Checked ||
+                _chkLongFileNamesBackup.Checked ||
+                _chkNoExifDateBackup.Checked) 
             {
                 if (!_chkBackup.Checked)
                 {

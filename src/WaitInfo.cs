@@ -416,7 +416,7 @@ namespace com.mivenia.xfilesort
 			
 				if(restZeitinSec > 0)
 				{
-					_lblRemainingTime.Text = (DateTime.Now.AddSeconds(restZeitinSec)-DateTime.Now).ToString();
+					_lblRemainingTime.Text = TimeSpan.FromSeconds(restZeitinSec).ToString();
 					_lblFilesPerSec.Text = filesPerSec.ToString(System.Globalization.CultureInfo.InvariantCulture);
 					_lblEnde.Text = DateTime.Now.AddSeconds((int)restZeitinSec).ToShortTimeString();
 				}
@@ -451,8 +451,8 @@ namespace com.mivenia.xfilesort
 			switch (e.KeyCode)
 			{
 				case Keys.Escape:
-					// Escape clears the singleton and closes the form but does not set
-					// _wasCancelled, so the caller keeps scanning.
+					// Escape cancels like the cancel link.
+					_wasCancelled = true;
 					_instance = null;
 					Close();
 					break;

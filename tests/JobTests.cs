@@ -22,6 +22,13 @@ namespace Program.Tests {
 
                 ui.Messages.Clear();
                 ui.Start();
+                Assert.Equal(dest, MainForm.PropertiesBackupPath);
+                Assert.Equal(source, Ui.Field<TextBox>(ui.Form, "_txtRootFolder").Text);
+                Assert.StartsWith("Dateien analysieren", ui.Messages.Single());
+                ui.Form.Dispose();
+
+                ui.Messages.Clear();
+                ui.Start(Path.Combine(source, "missing"));
                 Assert.Equal(new[] { "Einstellungen anpassen", "Startverzeichnis auswählen" }, ui.Messages.Select(m => m.Split(':')[0]));
             });
         }
@@ -30,6 +37,7 @@ namespace Program.Tests {
         public void J2_ChosenSourceFolderIsScannedIntoGridAndPathList() {
             Ui.Run(ui => {
                 string source = Ui.Sample();
+                using (var big = File.Create(Path.Combine(source, "big.bin"))) big.SetLength(3L << 30);
                 MainForm.PropertiesSearchPattern = "*.*";
                 ui.Start();
                 ui.On("Quellverzeichnis zur Analyse auswählen", f => {
@@ -38,12 +46,14 @@ namespace Program.Tests {
                 });
                 ui.Click("BtnSelectRootFolderClicked");
 
-                Assert.Equal(8, ui.Grid.Rows.Count);
-                Assert.Equal(8, ui.PathList.Count);
-                Assert.Equal("8", Ui.Field<ToolStripStatusLabel>(ui.Form, "_lblCountFiles").Text);
-                var clip = ui.Grid.Rows.Cast<DataGridViewRow>().Select(r => (GridTOFileInformation) r.DataBoundItem).Single(g => g.FileName == "clip.mov");
+                Assert.Equal(9, ui.Grid.Rows.Count);
+                Assert.Equal(9, ui.PathList.Count);
+                Assert.Equal("9", Ui.Field<ToolStripStatusLabel>(ui.Form, "_lblCountFiles").Text);
+                var rows = ui.Grid.Rows.Cast<DataGridViewRow>().Select(r => (GridTOFileInformation) r.DataBoundItem).ToList();
+                var clip = rows.Single(g => g.FileName == "clip.mov");
                 Assert.Equal(new int?[] { 640, 480, 3 }, new[] { clip.Width, clip.Height, clip.Duration });
                 Assert.Equal("mov", clip.FileType);
+                Assert.Equal(3L << 30, rows.Single(g => g.FileName == "big.bin").SizeBytes);
             });
         }
     
@@ -77,6 +87,14 @@ namespace Program.Tests {
         public void J5_FilterByTypeAndExpressionReportsBadExpressionAndClears() {
             Ui.Run(ui => {
                 ui.StartAndScan(Ui.Sample(), "");
+                ui.On("Dateien filtern", f => {
+                    Ui.Field<CheckBox>(f, "_chkOthers").Checked = true;
+                    Ui.Invoke(f, "OnKeyDown", f, new KeyEventArgs(Keys.Escape));
+                });
+                ui.Click("BtnFilterClick");
+                Assert.False(Ui.Field<Label>(ui.Form, "_lblSortedElementsLabel").Visible);
+                Assert.Equal(8, ui.GridNames.Count);
+
                 string pattern = "^notes";
                 ui.On("Dateien filtern", f => {
                     Ui.Field<CheckBox>(f, "_chkOthers").Checked = true;
@@ -93,9 +111,27 @@ namespace Program.Tests {
                 Assert.StartsWith("Regulärer Ausdruck", ui.Messages.Last());
                 Assert.Equal(4, ui.GridNames.Count);
 
+                ui.On("Dateien filtern", f => {
+                    Ui.Invoke(f, "_btnChekAll_Click", f, EventArgs.Empty);
+                    Ui.Field<TextBox>(f, "_txtRegExp").Text = "^bad";
+                    Ui.Invoke(f, "BtnOKLinkClicked", f, null);
+                });
+                ui.Click("BtnFilterClick");
+                Assert.Equal(new[] { "bad#name.txt" }, ui.GridNames);
+
                 ui.On("Dateien filtern", f => Ui.Invoke(f, "LlClearFilterLinkClicked", f, null));
                 ui.Click("BtnFilterClick");
                 Assert.Equal(8, ui.GridNames.Count);
+
+                string source = Ui.NewFolder();
+                Ui.Text(source, "notes.txt");
+                ui.Form.Dispose();
+                ui.StartAndScan(source, "");
+                RightClickRow(ui, 0);
+                ui.Click("ctxMenuDeleteFileClick");
+                ui.On("Dateien filtern", f => Ui.Invoke(f, "BtnOKLinkClicked", f, null));
+                ui.Click("BtnFilterClick");
+                Assert.Empty(ui.GridNames);
             });
         }
 
@@ -106,7 +142,9 @@ namespace Program.Tests {
                 MainForm.PropertiesBackupFiles = true;
                 MainForm.PropertiesDuplicateImagesRemove = true;
                 MainForm.PropertiesDuplicateImagesBackup = true;
-                ui.StartAndScan(source, dest);
+                MainForm.PropertiesSmallImagesBackup = true;
+                MainForm.PropertiesSmallImageWidth = 1200;
+                ui.StartAndScan(source + Path.DirectorySeparatorChar, dest);
                 ui.On("Zielverzeichnis benennen", f => {
                     if (f.GetType().Name == "MessageForm") {
                         Ui.Click(f, DialogResult.Yes);
@@ -120,7 +158,8 @@ namespace Program.Tests {
                 string[] left = new[] { "a", "b" }.Where(d => File.Exists(Path.Combine(source, d, "photo.jpg"))).ToArray();
                 string moved = left.Length == 1 ? (left[0] == "a" ? "b" : "a") : "none";
                 Assert.True(File.Exists(Path.Combine(dest, "Duplikate", moved, "photo.jpg")));
-                Assert.Contains("Es wurden 1 Dateien gesichert und 1 Dateien gelöscht.", ui.Messages.Last());
+                Assert.True(File.Exists(Path.Combine(dest, "Duplikate", "small.png")));
+                Assert.Contains("Es wurden 3 Dateien gesichert und 1 Dateien gelöscht.", ui.Messages.Last());
                 Assert.Equal(7, ui.Grid.Rows.Count);
             });
         }
@@ -150,6 +189,10 @@ namespace Program.Tests {
                     Ui.Click(f, DialogResult.OK);
                 });
                 ui.On("Einstellungen", f => {
+                    Ui.Field<CheckBox>(f, "_chkWrongCharFilesBackup").Checked = true;
+                    Ui.Invoke(f, "BtnOKClick", f, EventArgs.Empty);
+                    Assert.StartsWith("Dateien sichern", ui.Messages.Last());
+                    Ui.Field<CheckBox>(f, "_chkWrongCharFilesBackup").Checked = false;
                     Ui.Invoke(f, "LlFoldersConfigLinkClicked", f, null);
                     Ui.Field<TextBox>(f, "_txtPattern").Text = "*.txt";
                     Ui.Field<CheckBox>(f, "_chkBackup").Checked = true;
@@ -211,10 +254,10 @@ namespace Program.Tests {
                 ui.StartAndScan(Ui.Sample(), "");
                 DataGridViewColumn size = ui.Grid.Columns["sizeBytesDataGridViewTextBoxColumn"];
                 Ui.Invoke(ui.Grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(size.Index, -1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
-                var sizes = ui.Grid.Rows.Cast<DataGridViewRow>().Select(r => (int) r.Cells[size.Index].Value).ToList();
+                var sizes = ui.Grid.Rows.Cast<DataGridViewRow>().Select(r => (long) r.Cells[size.Index].Value).ToList();
                 Assert.Equal(sizes.OrderBy(s => s), sizes);
                 Ui.Invoke(ui.Grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(size.Index, -1, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
-                sizes = ui.Grid.Rows.Cast<DataGridViewRow>().Select(r => (int) r.Cells[size.Index].Value).ToList();
+                sizes = ui.Grid.Rows.Cast<DataGridViewRow>().Select(r => (long) r.Cells[size.Index].Value).ToList();
                 Assert.Equal(sizes.OrderByDescending(s => s), sizes);
 
                 ui.Grid.ClearSelection();
@@ -255,14 +298,15 @@ namespace Program.Tests {
                     Ui.Click(f, DialogResult.No);
                 });
                 ui.Answer("mivenia Filemanager beenden?", DialogResult.Yes);
+                string missing = Path.Combine(Ui.NewFolder(), "missing");
                 try {
-                    ui.Start();
+                    ui.Start(missing);
                     Assert.True(Ui.Field<ToolStripStatusLabel>(ui.Form, "_btnEditMessages").Visible);
                     ui.Form.Close();
                     Assert.True(File.Exists(file));
 
                     ui.Messages.Clear();
-                    ui.Start();
+                    ui.Start(missing);
                     Assert.DoesNotContain(ui.Messages, m => m.StartsWith("Einstellungen anpassen"));
                     Assert.True(Ui.Field<ToolStripStatusLabel>(ui.Form, "_btnEditMessages").Visible);
 

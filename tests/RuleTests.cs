@@ -21,7 +21,12 @@ namespace Program.Tests {
                 MainForm.PropertiesSmallImagesRemove = true;
                 ui.StartAndScan(source, Ui.NewFolder());
                 ui.Answer("Zielverzeichnis benennen", DialogResult.No);
-                ui.Click("BtnBackupClick");
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try {
+                    ui.Click("BtnBackupClick");
+                } finally {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
                 Assert.False(File.Exists(Path.Combine(source, "small.png")));
                 Assert.True(File.Exists(Path.Combine(source, "a", "photo.jpg")));
                 Assert.Contains("Es wurden 0 Dateien gesichert und 1 Dateien gelöscht.", ui.Messages.Last());
