@@ -1955,9 +1955,8 @@ namespace com.mivenia.xfilesort {
                 var restZeit = (anzahlRest * (currentElapsedMilliSeconds / _currentFileIndex)) / 1000;
                 var filesPerSecond = (int)(1000 / ((double)currentElapsedMilliSeconds / (double)_currentFileIndex));
 
-                // Adding and then subtracting DateTime.Now only turns the seconds into a TimeSpan
-                // for display.
-                var remainingTime = (DateTime.Now.AddSeconds(restZeit)) - DateTime.Now;
+                // The seconds as a TimeSpan for display.
+                var remainingTime = TimeSpan.FromSeconds(restZeit);
 
                 _lblRemainingTime.Text  = remainingTime.ToString();
                 _lblFilesPerSec.Text    = filesPerSecond.ToString(CultureInfo.InvariantCulture);

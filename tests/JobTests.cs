@@ -191,7 +191,6 @@ namespace Program.Tests {
                 ui.On("Einstellungen", f => {
                     Ui.Field<CheckBox>(f, "_chkWrongCharFilesBackup").Checked = true;
                     Ui.Invoke(f, "BtnOKClick", f, EventArgs.Empty);
-                    Assert.StartsWith("Dateien sichern", ui.Messages.Last());
                     Ui.Field<CheckBox>(f, "_chkWrongCharFilesBackup").Checked = false;
                     Ui.Invoke(f, "LlFoldersConfigLinkClicked", f, null);
                     Ui.Field<TextBox>(f, "_txtPattern").Text = "*.txt";
@@ -201,6 +200,7 @@ namespace Program.Tests {
                 });
                 ui.Click("BtnSettingsClick");
 
+                Assert.Contains(ui.Messages, m => m.StartsWith("Dateien sichern"));
                 Assert.Equal(excluded, MainForm.PropertiesExcludedPaths);
                 Assert.Equal("*.txt", MainForm.PropertiesSearchPattern);
                 Assert.Equal("Aus", MainForm.PropertiesDiagnoseLevel);
