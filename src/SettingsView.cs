@@ -294,12 +294,13 @@ namespace com.mivenia.xfilesort
             // notice and saving continues. The else branch handles a duplicate category sorted out
             // without backup. There, Yes returns to the dialog so the user can change the
             // settings, while No or Cancel goes on with the save.
-            if (((_chkDuplicateImagesRemove.Checked && _chkDuplicateImagesBackup.Checked) ||
+            var isRemovedWithoutBackup = (_chkDuplicateImagesRemove.Checked && !_chkDuplicateImagesBackup.Checked) ||
+                                         (_chkDuplicateVideosRemove.Checked && !_chkDuplicateVideosBackup.Checked) ||
+                                         (_chkDuplicateOthersRemove.Checked && !_chkDuplicateOthersBackup.Checked);
+            if (!isRemovedWithoutBackup &&
+                ((_chkDuplicateImagesRemove.Checked && _chkDuplicateImagesBackup.Checked) ||
                 (_chkDuplicateVideosRemove.Checked && _chkDuplicateVideosBackup.Checked) ||
-                (_chkDuplicateOthersRemove.Checked && _chkDuplicateOthersBackup.Checked)) &&
-                (!_chkDuplicateImagesRemove.Checked || _chkDuplicateImagesBackup.Checked) &&
-                (!_chkDuplicateVideosRemove.Checked || _chkDuplicateVideosBackup.Checked) &&
-                (!_chkDuplicateOthersRemove.Checked || _chkDuplicateOthersBackup.Checked))
+                (_chkDuplicateOthersRemove.Checked && _chkDuplicateOthersBackup.Checked)))
             {
                 XMessageBox.Show("Sie haben die Aussortierung von Duplikaten aktiviert." + Environment.NewLine + Environment.NewLine +
                                  "Bitte beachten Sie, dass es sich bei den erkannten Duplikaten nur sehr wahrscheinlich" + Environment.NewLine +
@@ -308,9 +309,7 @@ namespace com.mivenia.xfilesort
                                  "Aussortierung von Duplikaten",
                                  MessageBoxButtons.OK, MessageBoxIcon.Asterisk, true);
             }
-            else if ((_chkDuplicateImagesRemove.Checked && !_chkDuplicateImagesBackup.Checked) ||
-                   (_chkDuplicateVideosRemove.Checked && !_chkDuplicateVideosBackup.Checked) ||
-                   (_chkDuplicateOthersRemove.Checked && !_chkDuplicateOthersBackup.Checked))
+            else if (isRemovedWithoutBackup)
             {
                 var result = XMessageBox.Show("Sie haben die Aussortierung von Duplikaten ohn Sicherung aktiviert." + Environment.NewLine + Environment.NewLine +
                                               "Bitte beachten Sie, dass es sich bei den erkannten Duplikaten nur sehr wahrscheinlich" + Environment.NewLine +
