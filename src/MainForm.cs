@@ -165,7 +165,7 @@ namespace com.mivenia.xfilesort {
             this.fileTypeDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.sizeBytesDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ExifDate = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.lastChaangedDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.lastChangedDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.widthDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.heightDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.durationDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -337,7 +337,7 @@ namespace com.mivenia.xfilesort {
             this.fileTypeDataGridViewTextBoxColumn,
             this.sizeBytesDataGridViewTextBoxColumn,
             this.ExifDate,
-            this.lastChaangedDataGridViewTextBoxColumn,
+            this.lastChangedDataGridViewTextBoxColumn,
             this.widthDataGridViewTextBoxColumn,
             this.heightDataGridViewTextBoxColumn,
             this.durationDataGridViewTextBoxColumn,
@@ -748,14 +748,14 @@ namespace com.mivenia.xfilesort {
             this.ExifDate.ReadOnly = true;
             this.ExifDate.Width = 112;
             // 
-            // lastChaangedDataGridViewTextBoxColumn
+            // lastChangedDataGridViewTextBoxColumn
             // 
-            this.lastChaangedDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
-            this.lastChaangedDataGridViewTextBoxColumn.DataPropertyName = "LastChanged";
-            this.lastChaangedDataGridViewTextBoxColumn.HeaderText = "Änderungsdatum";
-            this.lastChaangedDataGridViewTextBoxColumn.Name = "lastChaangedDataGridViewTextBoxColumn";
-            this.lastChaangedDataGridViewTextBoxColumn.ReadOnly = true;
-            this.lastChaangedDataGridViewTextBoxColumn.Width = 112;
+            this.lastChangedDataGridViewTextBoxColumn.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
+            this.lastChangedDataGridViewTextBoxColumn.DataPropertyName = "LastChanged";
+            this.lastChangedDataGridViewTextBoxColumn.HeaderText = "Änderungsdatum";
+            this.lastChangedDataGridViewTextBoxColumn.Name = "lastChangedDataGridViewTextBoxColumn";
+            this.lastChangedDataGridViewTextBoxColumn.ReadOnly = true;
+            this.lastChangedDataGridViewTextBoxColumn.Width = 112;
             // 
             // widthDataGridViewTextBoxColumn
             // 
@@ -894,7 +894,7 @@ namespace com.mivenia.xfilesort {
         private DataGridViewTextBoxColumn fileTypeDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn sizeBytesDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn ExifDate;
-        private DataGridViewTextBoxColumn lastChaangedDataGridViewTextBoxColumn;
+        private DataGridViewTextBoxColumn lastChangedDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn widthDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn heightDataGridViewTextBoxColumn;
         private DataGridViewTextBoxColumn durationDataGridViewTextBoxColumn;
@@ -2583,7 +2583,7 @@ namespace com.mivenia.xfilesort {
         /// a.mov, if present, becomes a.mov.jpg. If any step fails, the renames already done are
         /// undone and the original exception is rethrown.
         /// </summary>
-        private void HandleAutoRenamedSibling(PathCache _alreadyProcessed, Exception exception, string problemDir, string currentFile, string problemFilenameWithoutExtension, string siblingExtension, string otherExtension) {
+        private void HandleAutoRenamedSibling(PathCache pathCache, Exception exception, string problemDir, string currentFile, string problemFilenameWithoutExtension, string siblingExtension, string otherExtension) {
             using (LogManager.GetTracer(Logger)) {
                 // problemFilenameWithoutExtension is lower case, as is problemDir, so siblingFile
                 // is built from the lowered path. That only matches the file on disk because
@@ -2609,8 +2609,8 @@ namespace com.mivenia.xfilesort {
                     CheckFile(newFile);
 
                     //pfade in den liste haltbaren aufnehmen
-                    _alreadyProcessed.StorePath(currentFile);
-                    _alreadyProcessed.StorePath(newFile);
+                    pathCache.StorePath(currentFile);
+                    pathCache.StorePath(newFile);
 
                     //meldung an anwender
                     Logger.Info(exSibling
@@ -2623,12 +2623,12 @@ namespace com.mivenia.xfilesort {
                     if (exSibling) {
                         // The sibling is marked before it is moved, so it is skipped by the outer
                         // loop even if the move fails.
-                        _alreadyProcessed.StorePath(siblingFile);
+                        pathCache.StorePath(siblingFile);
                         File.Move(siblingFile, newPartner);
                         renamedPartner = true;
 
                         CheckFile(newPartner);
-                        _alreadyProcessed.StorePath(newPartner);
+                        pathCache.StorePath(newPartner);
 
                         Logger.Info("Datei: " + siblingFile + " -> " + newPartner);
                     }
@@ -2845,7 +2845,7 @@ namespace com.mivenia.xfilesort {
             var doBackupDuplicateOthers = PropertiesDuplicateOtherFilesBackup;
             var doBackupWrongCharfiles  = PropertiesWrongCharFilesBackup;
             var doBackupLongfilesnames  = PropertiesLongFileNamesBackup;
-            var doBackupNoExifdatefils  = PropertiesNoExifDateBackup;
+            var doBackupNoExifdatefiles = PropertiesNoExifDateBackup;
 
             var doRemoveEmptyFolders    = PropertiesEmptyFoldersRemove;
 
@@ -2947,7 +2947,7 @@ namespace com.mivenia.xfilesort {
                                 needBackup = true;
                             }
                         }
-                        if (doBackupNoExifdatefils) {
+                        if (doBackupNoExifdatefiles) {
                             if (fi.FileType=="Bild" || fi.FileType=="Raw") {
                                 if (!fi.HasDateTimeOriginal && _lstNoExifDate.Contains(fi)) {
                                     if (doRemoveNoExifdatefiles) {  isMoved = true; } else { needBackup = true; }
@@ -3430,15 +3430,15 @@ namespace com.mivenia.xfilesort {
 
         private void SelectSourceFolderAndStartScan() {
             using (LogManager.Tracer t = LogManager.GetTracer(Logger)) {
-                var folderBrowserDialogEx1 = new FolderBrowserDialogEx{
+                var dialog = new FolderBrowserDialogEx{
                     SelectedPath = String.Empty,
                     ShowNewFolderButton = false,
                     ShowEditBox = true,
                     Description = "Quellverzeichnis zur Analyse auswählen"
                 };
 
-                if (folderBrowserDialogEx1.ShowDialog() == DialogResult.OK) {
-                    _txtRootFolder.Text = folderBrowserDialogEx1.SelectedPath;
+                if (dialog.ShowDialog() == DialogResult.OK) {
+                    _txtRootFolder.Text = dialog.SelectedPath;
                     PropertiesRootPath = _txtRootFolder.Text;
 
                     FileInformation.RootPath = _txtRootFolder.Text;
@@ -3499,10 +3499,10 @@ namespace com.mivenia.xfilesort {
                 int cntVideos = _lstDuplicatedVideos.Count;
                 int cntImages = _lstDuplicatedImages.Count;
                 int cntRaws = _lstDuplicatedRaws.Count;
-                int cntrOthers = _lstDuplicatedOtherfiles.Count;
-                int cntrWrongChars = _lstWrongCharfiles.Count;
-                int cntrLongNames = _lstLongFilenames.Count;
-                int cntrNoExifDates = _lstNoExifDate.Count;
+                int cntOthers = _lstDuplicatedOtherfiles.Count;
+                int cntWrongChars = _lstWrongCharfiles.Count;
+                int cntLongNames = _lstLongFilenames.Count;
+                int cntNoExifDates = _lstNoExifDate.Count;
 
                 string message = "Es wurden {0} doppelte Dateien gefunden:" + Environment.NewLine + Environment.NewLine +
                                  "{1} doppelte Videos" + Environment.NewLine +
@@ -3511,19 +3511,19 @@ namespace com.mivenia.xfilesort {
 
                 // Raw duplicates count in the picture total and are also shown on their own; with
                 // 3 pictures and 2 raw files: "5 doppelte Bilder - (2 Raw)".
-                string info = String.Format(message, cntVideos + cntImages + cntRaws + cntrOthers, cntVideos, cntImages + cntRaws, cntRaws, cntrOthers);
-                if (cntrWrongChars > 0) {
-                    info += Environment.NewLine + String.Format("{0} Dateien mit ungültigen Dateinamen für mivenia Import.", cntrWrongChars);
+                string info = String.Format(message, cntVideos + cntImages + cntRaws + cntOthers, cntVideos, cntImages + cntRaws, cntRaws, cntOthers);
+                if (cntWrongChars > 0) {
+                    info += Environment.NewLine + String.Format("{0} Dateien mit ungültigen Dateinamen für mivenia Import.", cntWrongChars);
                 }
 
-                if (cntrLongNames > 0) {
-                    info += Environment.NewLine + String.Format("{0} Dateien mit zu langen Dateinamen für Dateiname als Schlagwort beim mivenia Import.", cntrLongNames);
+                if (cntLongNames > 0) {
+                    info += Environment.NewLine + String.Format("{0} Dateien mit zu langen Dateinamen für Dateiname als Schlagwort beim mivenia Import.", cntLongNames);
                 }
 
                 // The missing-date count is shown only after full analysis, because the simple
                 // mode does not read the capture date.
-                if (cntrNoExifDates > 0 && !ExifAnalyzer.SimpleAnalysis) {
-                    info += Environment.NewLine + String.Format("{0} Dateien ohne EXIF Datum (DateTimeOriginal).", cntrNoExifDates);
+                if (cntNoExifDates > 0 && !ExifAnalyzer.SimpleAnalysis) {
+                    info += Environment.NewLine + String.Format("{0} Dateien ohne EXIF Datum (DateTimeOriginal).", cntNoExifDates);
                 }
 
                 XMessageBox.Show(info, "Doppelte Dateien", false, "beldaRix.htm#Einstellungen");
@@ -3577,7 +3577,7 @@ namespace com.mivenia.xfilesort {
                 bool isJpegShown            = !isFilterSet || lstFilter.Contains("Bild");
                 bool isRawShown             = !isFilterSet || lstFilter.Contains("Raw");
                 bool isVideoShown           = !isFilterSet || lstFilter.Contains("Video");
-                bool isOtherwShown          = !isFilterSet || lstFilter.Contains("???");
+                bool isOtherShown           = !isFilterSet || lstFilter.Contains("???");
                 var filterRegEx             = !String.IsNullOrEmpty(regExFilter);
                 var filterWrongchars        = isWrongCharFilterSet;
                 var filterLongFilename      = isLongFilenameFilterSet;
@@ -3675,7 +3675,7 @@ namespace com.mivenia.xfilesort {
                         }
                     }
                     else if (fileInformation.FileType == "???") {
-                        if (isOtherwShown) {
+                        if (isOtherShown) {
                             if (isDuplicateFilterSet) {
                                 if (_lstDuplicatedOtherfiles.Contains(fileInformation)) {
                                     lstBoundItems.Add(new GridTOFileInformation(fileInformation));
