@@ -48,7 +48,7 @@ namespace com.mivenia.xfilesort
                     else
                         return String.Empty;
                 }
-                return String.Empty; ;
+                return String.Empty;
             }
         }
 

@@ -1016,8 +1016,6 @@ namespace com.mivenia.xfilesort {
             tsStateWarning.ToolTipText  = countInformations + " Infos, " + countWarnings + " Warnungen, keine Fehler";
 
             tsStateError.Visible        = countErrors > 0;
-            tsStateError.ToolTipText    = countErrors + " Fehler";
-            // Overwrites the tooltip from the line above; only this text is ever shown.
             tsStateError.ToolTipText    = countInformations + " Infos, " + countWarnings + " Warnungen, " + countErrors + " Fehler";
         }
 
@@ -1953,14 +1951,14 @@ namespace com.mivenia.xfilesort {
                 // The integer division truncates the average; below 1 ms per file it becomes 0 and
                 // the estimate shows zero.
                 var restZeit = (anzahlRest * (currentElapsedMilliSeconds / _currentFileIndex)) / 1000;
-                var filesPerSecond = (int)(1000 / ((double)currentElapsedMilliSeconds / (double)_currentFileIndex));
+                var filesPerSecond = (int)(1000 / ((double)currentElapsedMilliSeconds / _currentFileIndex));
 
                 // The seconds as a TimeSpan for display.
                 var remainingTime = TimeSpan.FromSeconds(restZeit);
 
                 _lblRemainingTime.Text  = remainingTime.ToString();
                 _lblFilesPerSec.Text    = filesPerSecond.ToString(CultureInfo.InvariantCulture);
-                _lblEnde.Text           = DateTime.Now.AddSeconds((int)restZeit).ToShortTimeString();
+                _lblEnde.Text           = DateTime.Now.AddSeconds(restZeit).ToShortTimeString();
                 
                 StatusVisible = true;
             }
@@ -2506,17 +2504,15 @@ namespace com.mivenia.xfilesort {
 
                                         // GetFileNameWithoutExtension kann null liefern
                                         if (problemFilenameWithoutExtension != null) {
-                                            var problemFilenameWithoutExtensionLower = problemFilenameWithoutExtension.ToLower();
-
-                                            if (problemExtension.ToLower() == ".jpg") {
+                                            if (problemExtension == ".jpg") {
                                                 //jpg Datei umbenennen
-                                                HandleAutoRenamedSibling(pathCache, ex, problemDir, f, problemFilenameWithoutExtensionLower, ".mov", ".jpg");
-                                            }else if (problemExtension.ToLower() == ".mov") {
+                                                HandleAutoRenamedSibling(pathCache, ex, problemDir, f, problemFilenameWithoutExtension, ".mov", ".jpg");
+                                            }else if (problemExtension == ".mov") {
                                                 //mov Datei umbenennen
-                                                HandleAutoRenamedSibling(pathCache, ex, problemDir, f, problemFilenameWithoutExtensionLower, ".jpg", ".mov");
-                                            }else if (problemExtension.ToLower() == ".mp4") {
+                                                HandleAutoRenamedSibling(pathCache, ex, problemDir, f, problemFilenameWithoutExtension, ".jpg", ".mov");
+                                            }else if (problemExtension == ".mp4") {
                                                 //mp4 Datei umbenennen
-                                                HandleAutoRenamedSibling(pathCache, ex, problemDir, f, problemFilenameWithoutExtensionLower, ".jpg", ".mp4");
+                                                HandleAutoRenamedSibling(pathCache, ex, problemDir, f, problemFilenameWithoutExtension, ".jpg", ".mp4");
                                             }
                                         }
                                     }
@@ -3041,7 +3037,8 @@ namespace com.mivenia.xfilesort {
                     }catch (Exception ex) {
                         string msg = "Problem beim Löschen einer Datei" + Environment.NewLine +
                                      "Datei: "   + fi.CompletePath       + Environment.NewLine +
-                                     "Fehler: " + ex.Message;                        XMessageBox.Show(msg, "Datei Löschen", true);
+                                     "Fehler: " + ex.Message;
+                        XMessageBox.Show(msg, "Datei Löschen", true);
                         Logger.Error(msg);
                     }
                 }
@@ -3579,8 +3576,6 @@ namespace com.mivenia.xfilesort {
                 bool isVideoShown           = !isFilterSet || lstFilter.Contains("Video");
                 bool isOtherShown           = !isFilterSet || lstFilter.Contains("???");
                 var filterRegEx             = !String.IsNullOrEmpty(regExFilter);
-                var filterWrongchars        = isWrongCharFilterSet;
-                var filterLongFilename      = isLongFilenameFilterSet;
                 Regex r = null;
                 if (filterRegEx) {
                     try {
@@ -3601,10 +3596,10 @@ namespace com.mivenia.xfilesort {
                     if (filterRegEx && !r.IsMatch(fileInformation.FileName))
                         continue;
 
-                    if (filterWrongchars && !ContainsWrongMiveniaChar(fileInformation.FileName))
+                    if (isWrongCharFilterSet && !ContainsWrongMiveniaChar(fileInformation.FileName))
                         continue;
 
-                    if (filterLongFilename && fileInformation.FileNameWithoutExtension.Length <= _maxLenFileName)
+                    if (isLongFilenameFilterSet && fileInformation.FileNameWithoutExtension.Length <= _maxLenFileName)
                         continue;
 
                     //nur Dateien im gewählten Zeitraum anzeigen
@@ -3617,7 +3612,7 @@ namespace com.mivenia.xfilesort {
                             continue;
                     }
 
-                    if (fileInformation.FileType == "Bild" && isJpegShown != false) {
+                    if (fileInformation.FileType == "Bild" && isJpegShown) {
                         //wenn nur Dateien ohne ExifDate angezeigt werden sollen: isFilterWithNoExifDate
                         if (isFilterWithNoExifDate) {
                             if (isDuplicateFilterSet && !fileInformation.HasDateTimeOriginal && _lstDuplicatedImages.Contains(fileInformation)) {
@@ -3640,7 +3635,7 @@ namespace com.mivenia.xfilesort {
                             }
                         }
                     }
-                    else if (fileInformation.FileType == "Raw" && isRawShown != false) {
+                    else if (fileInformation.FileType == "Raw" && isRawShown) {
                         //wenn nur Dateien ohne ExifDate angezeigt werden sollen: isFilterWithNoExifDate
                         if (isFilterWithNoExifDate) {
                             if (isDuplicateFilterSet && !fileInformation.HasDateTimeOriginal && _lstDuplicatedRaws.Contains(fileInformation)) {
@@ -3663,7 +3658,7 @@ namespace com.mivenia.xfilesort {
                             }
                         }
                     }
-                    else if (fileInformation.FileType == "Video" && isVideoShown != false) {
+                    else if (fileInformation.FileType == "Video" && isVideoShown) {
                         if (isDuplicateFilterSet) {
                             if (_lstDuplicatedVideos.Contains(fileInformation)) {
                                 lstBoundItems.Add(new GridTOFileInformation(fileInformation));

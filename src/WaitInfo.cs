@@ -418,14 +418,13 @@ namespace com.mivenia.xfilesort
 				{
 					_lblRemainingTime.Text = TimeSpan.FromSeconds(restZeitinSec).ToString();
 					_lblFilesPerSec.Text = filesPerSec.ToString(System.Globalization.CultureInfo.InvariantCulture);
-					_lblEnde.Text = DateTime.Now.AddSeconds((int)restZeitinSec).ToShortTimeString();
+					_lblEnde.Text = DateTime.Now.AddSeconds(restZeitinSec).ToShortTimeString();
 				}
 				else
 				{
                     _lblFilesPerSec.Text = "";
                     _lblRemainingTime.Text = "";
                     _lblEnde.Text = "";
-					_lblFilesPerSec.Text = ""; 
 				}
 				
 				
