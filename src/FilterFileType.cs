@@ -456,7 +456,7 @@ namespace com.mivenia.xfilesort
         /// <summary>
         /// Only types that have files are checked, because the Count setters disabled the rest.
         /// </summary>
-        private void _btnChekAll_Click(object sender, EventArgs e)
+        private void _btnCheckAll_Click(object sender, EventArgs e)
         {
             // Check available checkboxes
             _chkImage.Checked = _chkImage.Enabled;
@@ -592,7 +592,7 @@ namespace com.mivenia.xfilesort
             _dateFrom.Value = _dateTo.Value;
         }
 
-        private void _llRtrieveDates_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void _llRetrieveDates_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             UpdateDates();
         }
@@ -613,13 +613,13 @@ namespace com.mivenia.xfilesort
             this._chkOthers = new System.Windows.Forms.CheckBox();
             this._btnCheckNone = new System.Windows.Forms.Button();
             this._chkVideo = new System.Windows.Forms.CheckBox();
-            this._btnChekAll = new System.Windows.Forms.Button();
+            this._btnCheckAll = new System.Windows.Forms.Button();
             this._chkRaw = new System.Windows.Forms.CheckBox();
             this._chkImage = new System.Windows.Forms.CheckBox();
             this._btnOK = new System.Windows.Forms.LinkLabel();
             this._llClearFilter = new System.Windows.Forms.LinkLabel();
             this._grpFilterDate = new System.Windows.Forms.GroupBox();
-            this._llRtrieveDates = new System.Windows.Forms.LinkLabel();
+            this._llRetrieveDates = new System.Windows.Forms.LinkLabel();
             this._btnFillUp = new com.mivenia.framework.common.ui.FramelessImageButton();
             this._btnFillDown = new com.mivenia.framework.common.ui.FramelessImageButton();
             this._dateTo = new System.Windows.Forms.DateTimePicker();
@@ -646,7 +646,7 @@ namespace com.mivenia.xfilesort
             this.groupBox1.Controls.Add(this._chkOthers);
             this.groupBox1.Controls.Add(this._btnCheckNone);
             this.groupBox1.Controls.Add(this._chkVideo);
-            this.groupBox1.Controls.Add(this._btnChekAll);
+            this.groupBox1.Controls.Add(this._btnCheckAll);
             this.groupBox1.Controls.Add(this._chkRaw);
             this.groupBox1.Controls.Add(this._chkImage);
             this.groupBox1.Location = new System.Drawing.Point(12, 10);
@@ -693,20 +693,20 @@ namespace com.mivenia.xfilesort
             this._chkVideo.UseVisualStyleBackColor = true;
             this._chkVideo.CheckedChanged += new System.EventHandler(this.HandleChecked);
             // 
-            // _btnChekAll
+            // _btnCheckAll
             // 
-            this._btnChekAll.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this._btnChekAll.Cursor = System.Windows.Forms.Cursors.Hand;
-            this._btnChekAll.FlatAppearance.BorderSize = 0;
-            this._btnChekAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this._btnChekAll.Image = global::com.mivenia.xfilesort.Properties.Resources.CheckAll;
-            this._btnChekAll.Location = new System.Drawing.Point(116, 19);
-            this._btnChekAll.Name = "_btnChekAll";
-            this._btnChekAll.Size = new System.Drawing.Size(18, 18);
-            this._btnChekAll.TabIndex = 26;
-            this._btnChekAll.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this._btnChekAll.UseVisualStyleBackColor = true;
-            this._btnChekAll.Click += new System.EventHandler(this._btnChekAll_Click);
+            this._btnCheckAll.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this._btnCheckAll.Cursor = System.Windows.Forms.Cursors.Hand;
+            this._btnCheckAll.FlatAppearance.BorderSize = 0;
+            this._btnCheckAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this._btnCheckAll.Image = global::com.mivenia.xfilesort.Properties.Resources.CheckAll;
+            this._btnCheckAll.Location = new System.Drawing.Point(116, 19);
+            this._btnCheckAll.Name = "_btnCheckAll";
+            this._btnCheckAll.Size = new System.Drawing.Size(18, 18);
+            this._btnCheckAll.TabIndex = 26;
+            this._btnCheckAll.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this._btnCheckAll.UseVisualStyleBackColor = true;
+            this._btnCheckAll.Click += new System.EventHandler(this._btnCheckAll_Click);
             // 
             // _chkRaw
             // 
@@ -756,7 +756,7 @@ namespace com.mivenia.xfilesort
             // 
             // _grpFilterDate
             // 
-            this._grpFilterDate.Controls.Add(this._llRtrieveDates);
+            this._grpFilterDate.Controls.Add(this._llRetrieveDates);
             this._grpFilterDate.Controls.Add(this._btnFillUp);
             this._grpFilterDate.Controls.Add(this._btnFillDown);
             this._grpFilterDate.Controls.Add(this._dateTo);
@@ -771,18 +771,18 @@ namespace com.mivenia.xfilesort
             this._grpFilterDate.TabStop = false;
             this._grpFilterDate.Text = "   Änderungsdatum";
             // 
-            // _llRtrieveDates
+            // _llRetrieveDates
             // 
-            this._llRtrieveDates.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this._llRtrieveDates.AutoSize = true;
-            this._llRtrieveDates.Location = new System.Drawing.Point(7, 69);
-            this._llRtrieveDates.Name = "_llRtrieveDates";
-            this._llRtrieveDates.Size = new System.Drawing.Size(127, 13);
-            this._llRtrieveDates.TabIndex = 30;
-            this._llRtrieveDates.TabStop = true;
-            this._llRtrieveDates.Text = "Datumsangaben ermitteln";
-            this._llRtrieveDates.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this._llRtrieveDates.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._llRtrieveDates_LinkClicked);
+            this._llRetrieveDates.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this._llRetrieveDates.AutoSize = true;
+            this._llRetrieveDates.Location = new System.Drawing.Point(7, 69);
+            this._llRetrieveDates.Name = "_llRetrieveDates";
+            this._llRetrieveDates.Size = new System.Drawing.Size(127, 13);
+            this._llRetrieveDates.TabIndex = 30;
+            this._llRetrieveDates.TabStop = true;
+            this._llRetrieveDates.Text = "Datumsangaben ermitteln";
+            this._llRetrieveDates.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this._llRetrieveDates.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this._llRetrieveDates_LinkClicked);
             // 
             // _btnFillUp
             // 
@@ -983,7 +983,7 @@ namespace com.mivenia.xfilesort
         private CheckBox _chkVideo;
         private CheckBox _chkRaw;
         private CheckBox _chkImage;
-        private Button _btnChekAll;
+        private Button _btnCheckAll;
         private Button _btnCheckNone;
         private LinkLabel _btnOK;
         private LinkLabel _llClearFilter;
@@ -996,7 +996,7 @@ namespace com.mivenia.xfilesort
         private FramelessImageButton _btnFillUp;
         private FramelessImageButton _btnFillDown;
         private CheckBox _chkOnlyDuplicates;
-        private LinkLabel _llRtrieveDates;
+        private LinkLabel _llRetrieveDates;
         private GroupBox _grpPattern;
 		private CheckBox _chkRegExp;
 		private TextBox _txtRegExp;

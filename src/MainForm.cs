@@ -109,7 +109,7 @@ namespace com.mivenia.xfilesort {
             this._txtRootFolder = new System.Windows.Forms.TextBox();
             this._lstFilesFound = new System.Windows.Forms.ListBox();
             this._contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this._ctxMenuopenFile = new System.Windows.Forms.ToolStripMenuItem();
+            this._ctxMenuOpenFile = new System.Windows.Forms.ToolStripMenuItem();
             this._openFileWith = new System.Windows.Forms.ToolStripMenuItem();
             this._openFolder = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
@@ -205,7 +205,7 @@ namespace com.mivenia.xfilesort {
             // _contextMenu
             // 
             this._contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this._ctxMenuopenFile,
+            this._ctxMenuOpenFile,
             this._openFileWith,
             this._openFolder,
             this.toolStripMenuItem2,
@@ -220,12 +220,12 @@ namespace com.mivenia.xfilesort {
             this._contextMenu.Size = new System.Drawing.Size(219, 214);
             this._contextMenu.Opening += new System.ComponentModel.CancelEventHandler(this.ctxMenuContextMenuOpening);
             // 
-            // _ctxMenuopenFile
+            // _ctxMenuOpenFile
             // 
-            this._ctxMenuopenFile.Image = global::com.mivenia.xfilesort.Properties.Resources.Openfile;
-            this._ctxMenuopenFile.Name = "_ctxMenuopenFile";
-            this._ctxMenuopenFile.Size = new System.Drawing.Size(218, 22);
-            this._ctxMenuopenFile.Text = "Öffnen";
+            this._ctxMenuOpenFile.Image = global::com.mivenia.xfilesort.Properties.Resources.Openfile;
+            this._ctxMenuOpenFile.Name = "_ctxMenuOpenFile";
+            this._ctxMenuOpenFile.Size = new System.Drawing.Size(218, 22);
+            this._ctxMenuOpenFile.Text = "Öffnen";
             // 
             // _openFileWith
             // 
@@ -848,7 +848,7 @@ namespace com.mivenia.xfilesort {
 
         private FramelessImageButton _btnFilter;
         private ContextMenuStrip _contextMenu;
-        private ToolStripMenuItem _ctxMenuopenFile;
+        private ToolStripMenuItem _ctxMenuOpenFile;
         private ToolStripMenuItem _openFileWith;
         private ToolStripMenuItem _deleteFile;
         private ToolStripMenuItem _fileShowPath;
@@ -1252,7 +1252,7 @@ namespace com.mivenia.xfilesort {
                 _fileShowDetails.Enabled = false;
                 // The open entry is enabled only when Windows has a program linked to the file
                 // type.
-                _ctxMenuopenFile.Enabled = miveniaShell.IsApplicationLinked(gtoFile.FilePath);
+                _ctxMenuOpenFile.Enabled = miveniaShell.IsApplicationLinked(gtoFile.FilePath);
 
                 menuStrip.Show(dataGridView, p);
             }
@@ -3696,8 +3696,8 @@ namespace com.mivenia.xfilesort {
         #region Contextmenu click events
 
         private void UpdateCtxEvents() {
-            _ctxMenuopenFile.Click          -= ctxMenuOpenFileClick;
-            _ctxMenuopenFile.Click          += ctxMenuOpenFileClick;
+            _ctxMenuOpenFile.Click          -= ctxMenuOpenFileClick;
+            _ctxMenuOpenFile.Click          += ctxMenuOpenFileClick;
 
             _deleteFile.Click               -= ctxMenuDeleteFileClick;
             _deleteFile.Click               += ctxMenuDeleteFileClick;

@@ -112,7 +112,7 @@ namespace Program.Tests {
                 Assert.Equal(4, ui.GridNames.Count);
 
                 ui.On("Dateien filtern", f => {
-                    Ui.Invoke(f, "_btnChekAll_Click", f, EventArgs.Empty);
+                    Ui.Invoke(f, "_btnCheckAll_Click", f, EventArgs.Empty);
                     Ui.Field<TextBox>(f, "_txtRegExp").Text = "^bad";
                     Ui.Invoke(f, "BtnOKLinkClicked", f, null);
                 });
