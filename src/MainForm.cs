@@ -2019,7 +2019,6 @@ namespace com.mivenia.xfilesort {
 
         private void WorkerThreadManageFilesWork(object sender, DoWorkEventArgs e) {
             ManageFileThread();
-            Invoke(new UpdateUiDelegate(EnableRefreshDirectory));
         }
 
         private void workerThreadFindWork(object sender, DoWorkEventArgs e) {
