@@ -298,9 +298,7 @@ namespace com.mivenia.xfilesort
                                          (_chkDuplicateVideosRemove.Checked && !_chkDuplicateVideosBackup.Checked) ||
                                          (_chkDuplicateOthersRemove.Checked && !_chkDuplicateOthersBackup.Checked);
             if (!isRemovedWithoutBackup &&
-                ((_chkDuplicateImagesRemove.Checked && _chkDuplicateImagesBackup.Checked) ||
-                (_chkDuplicateVideosRemove.Checked && _chkDuplicateVideosBackup.Checked) ||
-                (_chkDuplicateOthersRemove.Checked && _chkDuplicateOthersBackup.Checked)))
+                (_chkDuplicateImagesRemove.Checked || _chkDuplicateVideosRemove.Checked || _chkDuplicateOthersRemove.Checked))
             {
                 XMessageBox.Show("Sie haben die Aussortierung von Duplikaten aktiviert." + Environment.NewLine + Environment.NewLine +
                                  "Bitte beachten Sie, dass es sich bei den erkannten Duplikaten nur sehr wahrscheinlich" + Environment.NewLine +
